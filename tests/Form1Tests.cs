@@ -1,0 +1,32 @@
+using System;
+using Xunit;
+
+namespace AlarmClockFree
+{
+    public class Form1Tests
+    {
+        [Fact]
+        public void TickedDayAndTimeGiveNextAlarm()
+        {
+            Form1 F = new Form1();
+            Assert.Equal("Off", F.State.Text);
+            DateTime Tomorrow = DateTime.Today.AddDays(1);
+            F.Days[((int)Tomorrow.DayOfWeek + 6) % 7].Checked = true;
+            F.Days[((int)Tomorrow.DayOfWeek + 4) % 7].Checked = true;
+            F.Hour.Value = 7;
+            F.Minute.Value = 30;
+            Assert.Equal("On: " + Tomorrow.AddHours(7.5).ToString("dddd dd/MM/yyyy HH:mm"), F.State.Text);
+        }
+
+        [Fact]
+        public void AlarmAtCurrentMinuteWaitsAWeek()
+        {
+            Form1 F = new Form1();
+            DateTime Now = DateTime.Now;
+            F.Hour.Value = Now.Hour;
+            F.Minute.Value = Now.Minute;
+            F.Days[((int)Now.DayOfWeek + 6) % 7].Checked = true;
+            Assert.Equal(Now.Date.AddDays(7).AddHours(Now.Hour).AddMinutes(Now.Minute), F.Clock.timeProche);
+        }
+    }
+}
