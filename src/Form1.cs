@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Windows.Forms;
 
 namespace AlarmClockFree
@@ -9,7 +10,10 @@ namespace AlarmClockFree
         public NumericUpDown Hour = new NumericUpDown { Maximum = 23 };
         public NumericUpDown Minute = new NumericUpDown { Maximum = 59 };
         public Label State = new Label { AutoSize = true };
+        public TextBox Link = new TextBox { Width = 250 };
         public UpdateClocks Clock;
+        public UrlName Url = new UrlName();
+        public Timer Timer1 = new Timer { Interval = 1000 };
 
         public bool MondayState { get { return Days[0].Checked; } }
         public bool TuesdayState { get { return Days[1].Checked; } }
@@ -32,15 +36,27 @@ namespace AlarmClockFree
             }
             Hour.ValueChanged += (s, e) => UpdateClock();
             Minute.ValueChanged += (s, e) => UpdateClock();
-            Panel.Controls.AddRange(new Control[] { Hour, Minute, State });
+            Link.TextChanged += (s, e) => Url.linkfile = Link.Text;
+            Panel.Controls.AddRange(new Control[] { Hour, Minute, Link, State });
             Controls.Add(Panel);
             UpdateClock();
+            Timer1.Tick += (s, e) => Tick();
+            Timer1.Start();
         }
 
         public void UpdateClock()
         {
             Clock = new UpdateClocks(this, (int)Hour.Value, (int)Minute.Value);
             State.Text = Clock.OnOff == "On" ? "On: " + Clock.timeProche.ToString("dddd dd/MM/yyyy HH:mm") : "Off";
+        }
+
+        public void Tick()
+        {
+            if (Clock.OnOff == "On" && DateTime.Now >= Clock.timeProche)
+            {
+                if (!String.IsNullOrEmpty(Url.linkfile)) { Process.Start(Url.linkfile); }
+                UpdateClock();
+            }
         }
     }
 }

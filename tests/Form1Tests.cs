@@ -1,4 +1,7 @@
 using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
 using Xunit;
 
 namespace AlarmClockFree
@@ -27,6 +30,25 @@ namespace AlarmClockFree
             F.Minute.Value = Now.Minute;
             F.Days[((int)Now.DayOfWeek + 6) % 7].Checked = true;
             Assert.Equal(Now.Date.AddDays(7).AddHours(Now.Hour).AddMinutes(Now.Minute), F.Clock.timeProche);
+        }
+
+        [Fact]
+        public void AlarmOpensLinkThenMovesOn()
+        {
+            String Script = Path.GetTempFileName();
+            File.WriteAllText(Script, "#!/bin/sh\ntouch $0.rung\n");
+            Process.Start("chmod", "+x " + Script).WaitForExit();
+            Form1 F = new Form1();
+            F.Days[0].Checked = true;
+            F.Clock.timeProche = DateTime.Now;
+            F.Tick();
+            Assert.True(F.Clock.timeProche > DateTime.Now);
+            F.Link.Text = Script;
+            F.Clock.timeProche = DateTime.Now;
+            F.Tick();
+            for (int i = 0; i < 50 && !File.Exists(Script + ".rung"); i++) { Thread.Sleep(100); }
+            Assert.True(File.Exists(Script + ".rung"));
+            Assert.True(F.Clock.timeProche > DateTime.Now);
         }
     }
 }
