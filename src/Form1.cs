@@ -54,8 +54,9 @@ namespace AlarmClockFree
         {
             if (Clock.OnOff == "On" && DateTime.Now >= Clock.timeProche)
             {
-                if (!String.IsNullOrEmpty(Url.linkfile)) { Process.Start(Url.linkfile); }
                 UpdateClock();
+                try { if (!String.IsNullOrEmpty(Url.linkfile)) { Process.Start(Url.linkfile); } }
+                catch (Exception Ex) { State.Text = Ex.Message; }
             }
         }
     }

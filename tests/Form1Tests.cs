@@ -43,6 +43,10 @@ namespace AlarmClockFree
             F.Clock.timeProche = DateTime.Now;
             F.Tick();
             Assert.True(F.Clock.timeProche > DateTime.Now);
+            F.Link.Text = Script + "x";
+            F.Clock.timeProche = DateTime.Now;
+            F.Tick();
+            Assert.True(F.Clock.timeProche > DateTime.Now);
             F.Link.Text = Script;
             F.Clock.timeProche = DateTime.Now;
             F.Tick();
