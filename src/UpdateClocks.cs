@@ -78,7 +78,6 @@ namespace AlarmClockFree
                 timeProche = Clocks[0];
                 foreach (DateTime DateT in Clocks)
                 {
-                    TimeSpan Ts = DateT - DateTime.Now;
                     if ((DateT > DateTime.Now) && (DateT < timeProche))
                     {
                         timeProche = DateT;
